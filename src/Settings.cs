@@ -19,7 +19,7 @@ namespace update
         /// <exception cref="System.Exception">配置文件不存在或损坏</exception>
         public Settings(string filename)
         {
-            _CurDir = filename.Substring(0, filename.LastIndexOf("\\") + 1);
+            _CurDir = filename.Substring(0, filename.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             _Module = string.Empty;
             _History = string.Empty;
             _MainApp = string.Empty;
