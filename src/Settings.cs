@@ -42,8 +42,10 @@ namespace update
                 XmlNodeList _nodelist = _node.ChildNodes;
                 foreach (XmlNode _xn in _nodelist)
                 {
-                    // Every child must be an element. A comment or text node fails this cast and
-                    // rejects the whole file.
+                    // Comments are skipped; any other child must be an element, else this cast
+                    // fails and rejects the whole file.
+                    if (_xn is XmlComment)
+                        continue;
                     XmlElement _xe = (XmlElement)_xn;
                     if (_xe.Name == "module")
                         _Module = _xe.InnerText;
@@ -54,6 +56,8 @@ namespace update
                         XmlNodeList _xnlAddress = _xe.ChildNodes;
                         foreach (XmlNode _xnAddress in _xnlAddress)
                         {
+                            if (_xnAddress is XmlComment)
+                                continue;
                             XmlElement _xeAddress = (XmlElement)_xnAddress;
                             // An address without a url attribute still adds an entry, as an empty
                             // string.

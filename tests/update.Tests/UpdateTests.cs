@@ -19,7 +19,7 @@ namespace update.Tests
 
         private static string Config(string address)
         {
-            return Write("update.xml", "<update><module>m</module><history>h.xml</history><mainapp>app.exe</mainapp>"
+            return Write("update.xml", "<update><!-- c --><module>m</module><history>h.xml</history><mainapp>app.exe</mainapp>"
                 + "<address>" + address + "</address></update>");
         }
 
@@ -34,7 +34,7 @@ namespace update.Tests
         [Fact]
         public void SettingsReadsConfiguration()
         {
-            string _path = Config("<a url=\"http://a/\" /><a url=\"http://b/\" />");
+            string _path = Config("<a url=\"http://a/\" /><!-- c --><a url=\"http://b/\" />");
             Settings _settings = new Settings(_path);
             Assert.Equal("m", _settings.Module);
             Assert.Equal("h.xml", _settings.History);
@@ -64,7 +64,7 @@ namespace update.Tests
         {
             string _missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "update.xml");
             Assert.Equal("配置文件丢失，请重新安装程序！", Assert.Throws<Exception>(() => new Settings(_missing)).Message);
-            foreach (string _content in new[] { "<config><module>m</module></config>", "<update><!-- c --><module>m</module></update>", "<update>" })
+            foreach (string _content in new[] { "<config><module>m</module></config>", "<update>" })
                 Assert.Equal("配置文件错误，请重新安装程序！", Assert.Throws<Exception>(() => new Settings(Write("update.xml", _content))).Message);
         }
     }
